@@ -1,0 +1,18 @@
+namespace SearchLib
+{
+    public class GoogleWebSearchResultObject : GoogleSearchObjectBase
+    {
+        public string cacheUrl
+        {
+            get;
+            set;
+        }
+
+        public string titleNoFormatting
+        {
+            get;
+            set;
+        }
+  
+    }
+}

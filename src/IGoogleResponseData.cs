@@ -1,0 +1,14 @@
+namespace SearchLib
+{
+    public interface IGoogleResponseData
+    {
+        GoogleSearchResultCursor cursor
+        {
+            get;
+            set;
+
+        }
+ 
+
+    }
+}
