@@ -9,7 +9,7 @@ namespace SearchLib
 {
     public class GoogleImageSearchClient : IGoogleSearch
     {
-        public const string ImageSearhURL = "https://ajax.googleapis.com/ajax/services/search/images?v=1.0&q={0}&key={1}&userip={2}";
+        public static string ImageSearhURL = "https://ajax.googleapis.com/ajax/services/search/images?v=1.0&q={0}&key={1}&userip={2}";
 
         private string key;
         private string url;

@@ -10,7 +10,7 @@ namespace SearchLib
 {
     public class  GoogleWebSearchClient:IGoogleSearch
     {
-        public const string WebSearchURL = "https://ajax.googleapis.com/ajax/services/search/web?v=1.0&q={0}&key={1}&userip={2}";
+        public static string WebSearchURL = "https://ajax.googleapis.com/ajax/services/search/web?v=1.0&q={0}&key={1}&userip={2}";
 
         private string key;
         private string url;
