@@ -47,21 +47,10 @@ namespace SearchLib
              
             try
             {
-                string Url = GetUrl(keyWord, resultCount, "4");
-
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
-                httpWebRequest.Referer = this.url;
-
-                WebResponse webResponse = httpWebRequest.GetResponse();
-                StreamReader streamReader = new StreamReader(webResponse.GetResponseStream(), Encoding.UTF8);
-                string jsonValue = streamReader.ReadToEnd();
-
-
-                WebSearchGoogleResponse message = 
-                    Jayrock.Json.Conversion.JsonConvert.Import<WebSearchGoogleResponse>(jsonValue);
-
-
-
+                foreach (GoogleWebSearchResultObject result in SearchText(keyWord, resultCount))
+                {
+                    estimatedResult.Add(new WebSearchMessage(result.title, result.content, result.url));
+                }
             }
             catch (Exception ex)
             {
@@ -78,7 +67,7 @@ namespace SearchLib
 
             try
             {
-                string Url = GetUrl(keyWord, resultCount, "4");
+                string Url = GetUrl(keyWord, resultCount, "0");
 
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.Referer = this.url;
