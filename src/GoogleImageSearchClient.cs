@@ -54,7 +54,7 @@ namespace SearchLib
             ArrayList arrayImages = new ArrayList();
             try
             {
-                string url = GetUrl(keys, options ,4);
+                string url = GetUrl(keys, options ,0);
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
                 httpWebRequest.Referer = this.url;
 
@@ -89,7 +89,7 @@ namespace SearchLib
                    
                 }
 
-                foreach (GoogleImagSearchResultObject imageResult in objectResult)
+                foreach (GoogleImagSearchResultObject imageResult in arrayImages)
                 { 
                     ImageMessage tempMessage = new ImageMessage();
                     tempMessage.Title = imageResult.title;
@@ -116,7 +116,7 @@ namespace SearchLib
             ArrayList arrayImages = new ArrayList();
             try
             {
-                string url = GetUrl(keys, options, 4);
+                string url = GetUrl(keys, options, 0);
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
                 httpWebRequest.Referer = this.url;
 
