@@ -132,12 +132,12 @@ namespace GoogleSearch
 
         private Dictionary<string, string> Result(string kind, string[] row)
         {
-            string url = row[1].StartsWith("/files/") ? this.baseUrl + row[1] : row[1];
+            Uri url = new Uri(row[1].StartsWith("/files/") ? this.baseUrl + row[1] : row[1]);
             Dictionary<string, string> result = new Dictionary<string, string>();
             result["GsearchResultClass"] = kind == "web" ? "GwebSearch" : "GimageSearch";
-            result["unescapedUrl"] = url;
-            result["url"] = new Uri(url).AbsoluteUri;
-            result["visibleUrl"] = new Uri(url).Host;
+            result["unescapedUrl"] = url.OriginalString;
+            result["url"] = url.AbsoluteUri;
+            result["visibleUrl"] = url.Host;
             result["title"] = row[2];
             result["content"] = row[3];
             if (kind == "web")
