@@ -80,7 +80,7 @@ namespace GoogleSearch
                 response.ContentType = "application/json; charset=utf-8";
                 body = Encoding.UTF8.GetBytes(Search(name == "web" ? "web" : "image", request.QueryString));
             }
-            else if (path == "/files/" + name && name.Length > 0 && File.Exists(file))
+            else if (path == "/files/" + name && File.Exists(file))
             {
                 body = File.ReadAllBytes(file);
             }
