@@ -219,7 +219,7 @@ namespace SearchLib
         private string GetUrl(string keys, ISearchImageOptions options,int page)
         {
             string url = "";
-            url = string.Format(ImageSearhURL, keys, this.key, this.userIp);
+            url = string.Format(ImageSearhURL, Uri.EscapeDataString(keys), this.key, this.userIp);
 
             if (options.ImageType != ImageTypes.Any)
             {

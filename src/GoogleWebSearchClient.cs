@@ -152,7 +152,7 @@ namespace SearchLib
         {
             string Url = "";
 
-            Url = string.Format(WebSearchURL, keyWord, this.key, this.userIp);
+            Url = string.Format(WebSearchURL, Uri.EscapeDataString(keyWord), this.key, this.userIp);
 
             Url += "&rsz=8";
             Url = Url + "&start=" + start;

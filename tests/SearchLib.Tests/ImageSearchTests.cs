@@ -50,6 +50,7 @@ namespace SearchLib.Tests
             options.ColorType = Coloration.Any;
             Assert.Equal(new[] { "Orange cat", "Cat on a sofa", "Grey cat", "Cat in a garden", "Cat at the window",
                 "Cat in a box", "Kitten" }, Titles(options, "cat"));
+            Assert.Equal(new[] { "Cat in a box" }, Titles(options, "cat & box"));
 
             options.IamgeSize = ImageSizes.SmallMedium;
             Assert.Equal(new[] { "Orange cat", "Cat on a sofa", "Kitten" }, Titles(options, "cat"));

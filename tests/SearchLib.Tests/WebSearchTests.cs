@@ -14,6 +14,7 @@ namespace SearchLib.Tests
         public void SearchCountsTheMatchingRows()
         {
             Assert.Equal(10, this.client.Search("river"));
+            Assert.Equal(1, this.client.Search("water & salt"));
         }
 
         [Fact]
