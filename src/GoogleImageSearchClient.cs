@@ -179,10 +179,10 @@ namespace SearchLib
                     {
                         return false;
                     }
-                    fileStream = new FileStream(directory + imageName, FileMode.Create, FileAccess.Write); //创建
 
                     HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(imagUrl);
                      WebResponse webResponse = httpWebRequest.GetResponse();
+                     fileStream = new FileStream(directory + imageName, FileMode.Create, FileAccess.Write); //创建
                      using (Stream responseStream = webResponse.GetResponseStream()) //正式开始沿HTTP协议访问URL获取服务器端的图片
                     {
                         byte[] data = new byte[1024];

@@ -80,8 +80,8 @@ namespace SearchLib.Tests
             string directory = NewDirectory();
 
             Assert.False(this.client.SaveURlToFile(this.server.BaseUrl + "/files/", directory));
-            Assert.Empty(Directory.GetFiles(directory));
             Assert.False(this.client.SaveURlToFile(this.server.BaseUrl + "/files/missing.png", directory));
+            Assert.Empty(Directory.GetFiles(directory));
         }
 
         private List<string> Titles(ISearchImageOptions options, string keys = "bird")
