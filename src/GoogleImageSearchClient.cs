@@ -78,8 +78,8 @@ namespace SearchLib
                     {
                         System.Threading.Thread.Sleep(10000);
                         int pageStart =Convert.ToInt32(cursorResult.pages[i].start);
-                        GoogleImagSearchResultObject[] msg = GetImage(keys, options, Convert.ToInt32(pageStart), resultNumber);
-                        arrayImages.AddRange((ICollection)msg);
+                        GoogleImagSearchResultObject[] msg = GetImage(keys, options, pageStart, resultNumber);
+                        arrayImages.AddRange(msg);
                         if (arrayImages.Count >= resultNumber)
                         {
                             break;
@@ -142,7 +142,7 @@ namespace SearchLib
                     {
                         System.Threading.Thread.Sleep(10000);
                         int pageStart = Convert.ToInt32(cursorResult.pages[i].start);
-                        GoogleImagSearchResultObject[] msg = GetImage(keys, options, Convert.ToInt32(pageStart), resultNumber);
+                        GoogleImagSearchResultObject[] msg = GetImage(keys, options, pageStart, resultNumber);
                         
                         arrayImages.AddRange(msg);
                         if (arrayImages.Count == resultNumber)
