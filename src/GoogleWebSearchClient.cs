@@ -91,7 +91,6 @@ namespace SearchLib
                     for (int i = 1; i < pageNumber; i++)
                     {
                         System.Threading.Thread.Sleep(5000);
-                        int pageStart = Convert.ToInt32(cursorResult.pages[i].start);
                         GoogleWebSearchResultObject[] msg = GetTextSearch(keyWord, cursorResult.pages[i].start);
                         estimatedResult.AddRange(msg);
                         if (estimatedResult.Count == resultCount)
