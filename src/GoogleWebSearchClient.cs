@@ -158,9 +158,9 @@ namespace SearchLib
             return Url;
         }
 
-        private GoogleWebSearchResultObject[] GetTextSearch(string key, string nextPage)
+        private GoogleWebSearchResultObject[] GetTextSearch(string keyWord, string nextPage)
         { 
-            string Url = GetUrl(key,8,nextPage);
+            string Url = GetUrl(keyWord,8,nextPage);
 
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
             httpWebRequest.Referer = this.url;
